@@ -22,6 +22,7 @@ public class BubbleManager : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+		ClampInScreen();
 		lifeDuration=Time.time-lifeStartTime;
 		if (lifeDuration>=lifeExpectation) {
 			// Keeps the controller's bubble count in step when a bubble expires untouched.

@@ -355,6 +355,8 @@ public class FreePlay : MonoBehaviour {
             currentAmount = collections.heartWand;
         } else if (Scores.Instance.achievements[currentObjectiveIndex].task == Achievment.Task.Starwand) {
             currentAmount = collections.starWand;
+        } else if (Scores.Instance.achievements[currentObjectiveIndex].task == Achievment.Task.Dolphinwand) {
+            currentAmount = collections.dolphinWand;
         } else if (Scores.Instance.achievements[currentObjectiveIndex].task == Achievment.Task.Birdwand) {
             currentAmount = collections.birdWandk;
         } else if (Scores.Instance.achievements[currentObjectiveIndex].task == Achievment.Task.Whalewand) {

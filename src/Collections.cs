@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class KindTask {
+public class Collections {
 	
 	/// <summary>
 	/// One counter per kind of collectible, serialized as public fields.
@@ -12,7 +12,7 @@ public class KindTask {
 	    butterFlyWand, AngelWand, dragonWand,
 	    butterfly, angel, dragon;
 
-	   public KindTask() {
+	   public Collections() {
 	}
 
 }

@@ -41,7 +41,7 @@ public static class Scenes {
 		manager.unlockedSprite = new Sprite { name = "unlocked" };
 		SetSerializedField(manager, "AchievmentPrefab", entry);
 		Sprite neutral = new Sprite { name = "neutral" }, highlight = new Sprite { name = "highlight" };
-		foreach (string category in new[] { "Wands", "Items" }) {
+		foreach (string category in new[] { "Items", "Wands" }) {
 			GameObject list = Make(category);
 			GameObject button = Make(category + " Button");
 			bool open = category == "Items";
@@ -51,8 +51,10 @@ public static class Scenes {
 			buttons.achievmentList = list;
 			buttons.neutral = neutral;
 			buttons.highlight = highlight;
-			SetSerializedField(manager, "activeButton", buttons);
-			manager.scrollRect.content = list.GetComponent<RectTransform>();
+			if (open) {
+				SetSerializedField(manager, "activeButton", buttons);
+				manager.scrollRect.content = list.GetComponent<RectTransform>();
+			}
 		}
 		return manager;
 	}

@@ -47,7 +47,9 @@ public class BubbleManager : MonoBehaviour {
 	//call Gamecontroller to apply the touched bubble effect
 	public void TouchBubble(int indx) {
 			// Taps before the game starts do nothing: no reward, splash or removal.
-			if (GameController.Instance.isGameStarted) {
+			// A tapped bubble is disabled, so a second tap or its expiry during the removal delay counts nothing.
+			if (GameController.Instance.isGameStarted && enabled) {
+				enabled=false;
 		      if (indx==1) {//coins bubble
 			   GameController.Instance.coins+=5;
 			   }else if (indx==2) {//star bubble

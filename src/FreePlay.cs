@@ -440,9 +440,11 @@ public class FreePlay : MonoBehaviour {
     }
     /// <summary>
     /// Starts without checking CanShowNotification, unlike ShowNotfication, so a completion is
-    /// announced even while another notice is on screen.
+    /// announced even while another notice is on screen. That notice is stopped, so it cannot hide
+    /// this one.
     /// </summary>
     void ShowTaskCompleted(string msg) {
+        StopAllCoroutines();
         StartCoroutine(TaskCompleted(msg));
     }
     /// <summary>

@@ -158,11 +158,15 @@ namespace UnityEngine {
 		}
 		static readonly List<Routine> routines = new List<Routine>();
 		internal bool awoken, started;
+		public bool enabled = true;
 
 		// Runs to the first yield at once; the frames resume it.
 		public void StartCoroutine(IEnumerator routine) {
 			Routine r = new Routine { owner = this, steps = routine };
 			if (Advance(r)) routines.Add(r);
+		}
+		public void StopAllCoroutines() {
+			routines.RemoveAll(r => r.owner == this);
 		}
 		static bool Advance(Routine r) {
 			if (!r.steps.MoveNext()) return false;
@@ -174,7 +178,7 @@ namespace UnityEngine {
 			if (method != null) ((System.Action)method.CreateDelegate(typeof(System.Action), this))();
 		}
 		bool running {
-			get { return !destroyed && gameObject.activeInHierarchy; }
+			get { return enabled && !destroyed && gameObject.activeInHierarchy; }
 		}
 		// One frame: Start before a behaviour's first Update, Update for each active one, then the
 		// coroutines whose wait has passed.

@@ -35,7 +35,7 @@ public class FreePlay : MonoBehaviour {
         dragon
     };
 
-    int currenBubbleIndex = 0;
+    int currentBubbleIndex = 0;
     public Sprite[] wandSprite;
     public Image wandImage = null;
     public Sprite[] BackGroundSprite;
@@ -67,7 +67,7 @@ public class FreePlay : MonoBehaviour {
     int currentAmount = 0;
     public int numberOfBubbles = 0;
     /// <summary>
-    /// False while any notice is on screen. It blocks ShowNotfication but not ShowTaskCompleted.
+    /// False while any notice is on screen. It blocks ShowNotification but not ShowTaskCompleted.
     /// </summary>
     bool CanShowNotification = false;
     // Use this for initialization
@@ -80,17 +80,17 @@ public class FreePlay : MonoBehaviour {
         // values set in the Inspector are discarded.
         collections = new Collections();
         currentObjectiveIndex = Scores.Instance.currentFreeLevel;
-        wandImage.sprite = wandSprite[currenBubbleIndex];
+        wandImage.sprite = wandSprite[currentBubbleIndex];
         // GameObject.Find returns only active objects, so "BackGround" and "Notification" must be
         // active when the scene starts. The public notification reference is replaced by this
         // lookup.
         BackGroundImage = GameObject.Find("BackGround").GetComponent<Image>();
         notification = GameObject.Find("Notification").GetComponent<Text>();
         BackGroundImage.sprite = BackGroundSprite[Scores.Instance.settings.freeplayLevelNumber];
-        // The notice is hidden first, and ShowNotfication turns it back on. CanShowNotification
+        // The notice is hidden first, and ShowNotification turns it back on. CanShowNotification
         // was set true above, so this opening goal is not blocked.
         notification.gameObject.SetActive(false);
-        ShowNotfication("Collect " + Scores.Instance.achievements[currentObjectiveIndex].amount + " " + Scores.Instance.achievements[currentObjectiveIndex].task);
+        ShowNotification("Collect " + Scores.Instance.achievements[currentObjectiveIndex].amount + " " + Scores.Instance.achievements[currentObjectiveIndex].task);
 
 
 
@@ -105,8 +105,8 @@ public class FreePlay : MonoBehaviour {
         // The same index picks the blown bubble and the wand sprite, so it must be within the
         // range of wandSprite.
         FreePlayBubbleBlow.Instance.currentBubbleIndex = index;
-        currenBubbleIndex = index;
-        wandImage.sprite = wandSprite[currenBubbleIndex];
+        currentBubbleIndex = index;
+        wandImage.sprite = wandSprite[currentBubbleIndex];
     }
     public void BackPressed() {
         // The ad, if shown, is requested before the flag is set and the Menu scene is loaded
@@ -388,7 +388,7 @@ public class FreePlay : MonoBehaviour {
     public void AskObjectivePressed() {
         // For a goal of 10 Coin with 3 collected, this reads "Collect 10 Coin (3/10)". The task is
         // printed by its enum name, and the count is the value from the last Update.
-        ShowNotfication("Collect " + Scores.Instance.achievements[currentObjectiveIndex].amount + " " + Scores.Instance.achievements[currentObjectiveIndex].task
+        ShowNotification("Collect " + Scores.Instance.achievements[currentObjectiveIndex].amount + " " + Scores.Instance.achievements[currentObjectiveIndex].task
             + " (" + currentAmount + "/" + Scores.Instance.achievements[currentObjectiveIndex].amount + ")"
             );
     }
@@ -433,13 +433,13 @@ public class FreePlay : MonoBehaviour {
     /// <summary>
     /// The request is ignored while any notice is showing.
     /// </summary>
-    void ShowNotfication(string msg) {
+    void ShowNotification(string msg) {
         if (CanShowNotification) {
             StartCoroutine(ShowNoti(msg));
         }
     }
     /// <summary>
-    /// Starts without checking CanShowNotification, unlike ShowNotfication, so a completion is
+    /// Starts without checking CanShowNotification, unlike ShowNotification, so a completion is
     /// announced even while another notice is on screen. That notice is stopped, so it cannot hide
     /// this one.
     /// </summary>
